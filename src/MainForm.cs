@@ -113,7 +113,7 @@ namespace gardeLix
                 SolidBrush brush = new SolidBrush(Color.Black);
                 SolidBrush idxBrush = new SolidBrush(Color.Red);
 
-                g.FillRectangle(SystemBrushes.Control, g.Clip.GetBounds(g));
+                g.FillRectangle(SystemBrushes.Control, g.ClipBounds);
 
                 Single alpha = 2.0f;
                 var dummy1 = String.Format("{0:00}:{1:00}:{2:00}", 0, 0, 0);
@@ -147,6 +147,10 @@ namespace gardeLix
                         g.DrawString("●", font2, idxBrush, cx, cy + cw * (i + 0.3f)); // draw pause
                     }
                 }
+                brush.Dispose();
+                idxBrush.Dispose();
+                font.Dispose();
+                font2.Dispose();
             }
             catch(Exception ex) {
                 System.Console.WriteLine(ex.Message + "\n" + ex.StackTrace);
