@@ -168,6 +168,7 @@ namespace gardeLix
                 Count = (int)dlg.countBox.Value;
                 Start(Count);
             }
+            dlg.Dispose();
         }
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)

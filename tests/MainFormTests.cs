@@ -134,12 +134,14 @@ namespace gardeLix
         private static Decimal Settings(TestForm form, Decimal count, Func<SettingsForm, IButtonControl> button)
         {
             Decimal shown = 0;
+            SettingsForm shownDialog = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (sender, e) => {
                 foreach (Form open in Application.OpenForms) {
                     var dlg = open as SettingsForm;
                     if (dlg != null) {
                         timer.Stop();
+                        shownDialog = dlg;
                         shown = dlg.countBox.Value;
                         dlg.countBox.Value = count;
                         button(dlg).PerformClick();
@@ -150,6 +152,7 @@ namespace gardeLix
             timer.Start();
             ((Button)form.Controls.Find("settingsButton", true)[0]).PerformClick();
             timer.Dispose();
+            Assert.True(shownDialog.IsDisposed);
             return shown;
         }
 
