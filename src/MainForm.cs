@@ -111,46 +111,46 @@ namespace gardeLix
             try {
                 Graphics g = e.Graphics;
                 SolidBrush brush = new SolidBrush(Color.Black);
-                SolidBrush idxBrush = new SolidBrush(Color.Red);
+                SolidBrush indexBrush = new SolidBrush(Color.Red);
 
                 g.FillRectangle(SystemBrushes.Control, g.ClipBounds);
 
-                Single alpha = 2.0f;
-                var dummy1 = String.Format("{0:00}:{1:00}:{2:00}", 0, 0, 0);
-                var dummy2 = String.Format("{0:0}", 0);
-                var dummySize1 = g.MeasureString(dummy1, timeLabel.Font);
-                var dummySize2 = g.MeasureString(dummy2, timeLabel.Font);
+                Single indexDivisor = 2.0f;
+                var sampleText = String.Format("{0:00}:{1:00}:{2:00}", 0, 0, 0);
+                var sampleIndex = String.Format("{0:0}", 0);
+                var textSize = g.MeasureString(sampleText, timeLabel.Font);
+                var indexSize = g.MeasureString(sampleIndex, timeLabel.Font);
                 // Fits the time text plus the half-size index into the width, and one text height
                 // per row into the height. For example, text 300 wide and index 40 wide need 320,
                 // so a 640-wide label gives scale 2.
                 var scale = Math.Min(
-                    timeLabel.Width  / (dummySize1.Width + dummySize2.Width / alpha),
-                    timeLabel.Height / (dummySize1.Height * times.Length)
+                    timeLabel.Width  / (textSize.Width + indexSize.Width / indexDivisor),
+                    timeLabel.Height / (textSize.Height * times.Length)
                 );
-                var cs1 = dummySize2.Width * scale / alpha;
-                var cx  = (timeLabel.Width  - (dummySize1.Width + dummySize2.Width / alpha) * scale) / 2;
-                var cw  = dummySize1.Height * scale;
-                var cy  = (timeLabel.Height - dummySize1.Height * times.Length * scale) / 2;
+                var indexWidth = indexSize.Width * scale / indexDivisor;
+                var cx         = (timeLabel.Width  - (textSize.Width + indexSize.Width / indexDivisor) * scale) / 2;
+                var rowHeight  = textSize.Height * scale;
+                var cy         = (timeLabel.Height - textSize.Height * times.Length * scale) / 2;
                 var font = new Font(timeLabel.Font.FontFamily, timeLabel.Font.Size * scale, timeLabel.Font.Style);
-                var font2 = new Font(timeLabel.Font.FontFamily, timeLabel.Font.Size * scale / alpha, timeLabel.Font.Style);
+                var indexFont = new Font(timeLabel.Font.FontFamily, timeLabel.Font.Size * scale / indexDivisor, timeLabel.Font.Style);
 
                 DateTime now = DateTime.Now;
                 for(Int32 i = 0; i < times.Length; i++) {
                     var diff = times[i].GetDiff(now);
                     var text = String.Format("{0:00}:{1:00}:{2:00}", diff.Hours, diff.Minutes, diff.Seconds);
                     var index = i.ToString();
-                    g.DrawString(index, font2, idxBrush, cx, cy + cw * i);            // draw index
-                    g.DrawString(text, font, brush,      cx + cs1, cy + cw * i);      // draw sw
+                    g.DrawString(index, indexFont, indexBrush, cx, cy + rowHeight * i);               // draw index
+                    g.DrawString(text, font, brush,             cx + indexWidth, cy + rowHeight * i); // draw sw
                     if (times[i].Paused) {
                         // The pause mark sits 0.3 of a row below the index so it does not cover
                         // it.
-                        g.DrawString("●", font2, idxBrush, cx, cy + cw * (i + 0.3f)); // draw pause
+                        g.DrawString("●", indexFont, indexBrush, cx, cy + rowHeight * (i + 0.3f));    // draw pause
                     }
                 }
                 brush.Dispose();
-                idxBrush.Dispose();
+                indexBrush.Dispose();
                 font.Dispose();
-                font2.Dispose();
+                indexFont.Dispose();
             }
             catch(Exception ex) {
                 System.Console.WriteLine(ex.Message + "\n" + ex.StackTrace);
