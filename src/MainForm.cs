@@ -173,10 +173,9 @@ namespace gardeLix
 
         private void MainForm_KeyDown(object sender, KeyEventArgs e)
         {
-            // Keys.D0 to Keys.D9 are 0x30 to 0x39, so only the top-row digits select a timer; a
-            // digit at or above the count is ignored.
-            if ((Int32)e.KeyCode >= 0x30 && (Int32)e.KeyCode <= 0x39) {
-                Int32 index = (Int32)e.KeyCode - 0x30;
+            // Only the top-row digits select a timer; a digit at or above the count is ignored.
+            if (e.KeyCode >= Keys.D0 && e.KeyCode <= Keys.D9) {
+                Int32 index = e.KeyCode - Keys.D0;
                 if (index >= 0 && index < times.Length) {
                     var state = times[index];
                     var now = DateTime.Now;
