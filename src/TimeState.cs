@@ -48,12 +48,10 @@ namespace gardeLix
         {
             // Recording the paint time makes IsChanged wait a full second before the next repaint.
             last = now;
-            var result =
+            return
                 paused
                 ? collected
                 : now.Subtract(begin).Add(collected);
-
-            return result;
         }
     }
 }
